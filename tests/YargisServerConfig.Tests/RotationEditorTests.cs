@@ -101,6 +101,24 @@ public class RotationEditorTests
         Assert.Equal(new[] { "added" }, Levels(edited));
     }
 
+    /// <summary>
+    /// Opens the levels file as Extra > Level Rotation does, edits the rows, presses the button
+    /// that choose picks, and reads the file back.
+    /// </summary>
+    private static string[] EditLevelsFile(string levelsFile, Func<Form, IButtonControl> choose)
+    {
+        using (BanEditorForm editor = new BanEditorForm())
+        {
+            editor.LoadFile(levelsFile);
+            editor.Show();
+            EditRows(editor);
+            choose(editor).PerformClick();
+            Assert.False(editor.Visible);
+        }
+
+        return Levels(JsonConvert.DeserializeObject<List<LevelRotationEntry>>(File.ReadAllText(levelsFile)));
+    }
+
     [Fact]
     public void LevelsFile_Ok_WritesEditedList_Cancel_WritesNothing()
     {
@@ -108,25 +126,8 @@ public class RotationEditorTests
         File.WriteAllText(levelsFile, JsonConvert.SerializeObject(Rotation("a", "b", "c")));
         try
         {
-            using (BanEditorForm cancelled = new BanEditorForm())
-            {
-                cancelled.LoadFile(levelsFile);
-                cancelled.Show();
-                EditRows(cancelled);
-                cancelled.CancelButton.PerformClick();
-                Assert.False(cancelled.Visible);
-            }
-            Assert.Equal(new[] { "a", "b", "c" }, Levels(JsonConvert.DeserializeObject<List<LevelRotationEntry>>(File.ReadAllText(levelsFile))));
-
-            using (BanEditorForm editor = new BanEditorForm())
-            {
-                editor.LoadFile(levelsFile);
-                editor.Show();
-                EditRows(editor);
-                editor.AcceptButton.PerformClick();
-                Assert.False(editor.Visible);
-            }
-            Assert.Equal(new[] { "edited", "c", "added" }, Levels(JsonConvert.DeserializeObject<List<LevelRotationEntry>>(File.ReadAllText(levelsFile))));
+            Assert.Equal(new[] { "a", "b", "c" }, EditLevelsFile(levelsFile, editor => editor.CancelButton));
+            Assert.Equal(new[] { "edited", "c", "added" }, EditLevelsFile(levelsFile, editor => editor.AcceptButton));
         }
         finally
         {
