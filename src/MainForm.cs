@@ -720,7 +720,7 @@ public sealed class MainForm : Form
 
     void ToolServerConfigAbout(object sender, EventArgs ev)
 	{
-        new AboutForm().ShowDialog(this);            
+        using (AboutForm about = new AboutForm()) about.ShowDialog(this);
 	}
 
 }

@@ -87,4 +87,24 @@ public class MainFormTests : IDisposable
         Assert.True(controller.Visible);
         controller.Dispose();
     }
+
+    [Fact]
+    public void HelpAbout_ClosedDialog_IsDisposed()
+    {
+        form.Show();
+        AboutForm about = null;
+        using (Timer timer = new Timer { Interval = 100 })
+        {
+            timer.Tick += (sender, e) =>
+            {
+                about = Application.OpenForms.OfType<AboutForm>().Single();
+                timer.Stop();
+                about.Close();
+            };
+            timer.Start();
+            Click("help_about_config");
+        }
+
+        Assert.True(about.IsDisposed);
+    }
 }

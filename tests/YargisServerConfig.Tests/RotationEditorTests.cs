@@ -20,6 +20,8 @@ public class RotationEditorTests
     {
         private readonly DialogResult result;
 
+        public Form Dialog;
+
         public EditorHost(DialogResult result)
         {
             this.result = result;
@@ -36,6 +38,7 @@ public class RotationEditorTests
 
         public DialogResult ShowDialog(Form dialog)
         {
+            Dialog = dialog;
             EditRows(dialog);
             dialog.DialogResult = result;
             return result;
@@ -77,6 +80,7 @@ public class RotationEditorTests
         Assert.NotSame(rotation, edited);
         Assert.Equal(new[] { "edited", "c", "added" }, Levels(edited));
         Assert.Equal(new[] { "a", "b", "c" }, Levels(rotation));
+        Assert.True(host.Dialog.IsDisposed);
     }
 
     [Fact]

@@ -72,6 +72,7 @@ namespace YargisServerConfig.RotationEditor {
 
                 // The value of the dialog will be the edited object.
                 value = ((IValueForm)form).GetValue();
+                ((System.Windows.Forms.Form)form).Dispose();
                 context.OnComponentChanged();
             }
 
